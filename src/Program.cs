@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Base.IO;
 
 namespace FileZip
@@ -38,9 +39,8 @@ namespace FileZip
             else if (args.Length > 2)
             {
                 string sourcePath = args[0].Trim();     //源路径
-                // The name is appended with no separator, so the first argument must end in one:
-                // "C:\src\" plus "a.zip" gives "C:\src\a.zip".
-                string zipFile = sourcePath + args[1].Trim();      //Zip文件名
+                // The name is joined to the base folder, given with or without a trailing separator.
+                string zipFile = Path.Combine(sourcePath, args[1].Trim());      //Zip文件名
                 if ((sourcePath.Length > 0) && (zipFile.Length > 0))        //目录判断
                 {
                     List<string> DirList = new List<string>();
@@ -48,7 +48,7 @@ namespace FileZip
                     {
                         // Each entry is joined to the base path the same way, so entries are given
                         // relative to it.
-                        DirList.Add(sourcePath + args[i]);
+                        DirList.Add(Path.Combine(sourcePath, args[i]));
                     }
                     //添加压缩处理的文件夹或文件到List<string>后执行压缩
                     try
