@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Base.IO;
 
 namespace FileZip
 {
@@ -28,7 +27,7 @@ namespace FileZip
                 if ((ZipFile.Length > 0 ) && (UnZipPath.Length > 0))        //目录判断
                 {
                     // A missing archive ends the run without any message.
-                    if (Base.IO.File.isexist(ZipFile))
+                    if (File.Exists(ZipFile))
                     {
                         ZipClass Zip = new ZipClass();
                         Zip.UnZipFile(ZipFile, UnZipPath);
